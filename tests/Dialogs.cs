@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace OfficeBySquare.Tests
+{
+    /// <summary>
+    /// Drives the modal dialogs from a WinForms Timer on the thread that shows them, and keeps the
+    /// registry key that the forms read and write.
+    /// </summary>
+    static class Dialogs
+    {
+        public const string PayTitle = "Údaje o platbe pre vygenerovanie QR kódu";
+        public const string CredentialsTitle = "Prihlasovacie údaje k portálu bysquare.com";
+        public const string KeyPath = @"Software\unSigned\OfficeBySquare";
+
+        /// <summary>
+        /// Runs act once, on a later tick, on the visible open form with this title.
+        /// </summary>
+        public static void When(string title, Action<Form> act)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Text == title);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        public static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        public static void Click(Form form, string name)
+        {
+            Find<Button>(form, name).PerformClick();
+        }
+
+        /// <summary>
+        /// Stores a user name and a password as an older version left them (Base64 alone), so the
+        /// payment dialog opens without the credentials dialog.
+        /// </summary>
+        public static void StoreCredentials()
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KeyPath))
+            {
+                key.SetValue("Username", PayDataForm.EncodeString("user"));
+                key.SetValue("Password", PayDataForm.EncodeString("secret"));
+            }
+        }
+
+        public static RegistryKey OpenKey()
+        {
+            return Registry.CurrentUser.OpenSubKey(KeyPath);
+        }
+
+        public static void RemoveKey()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(KeyPath, false);
+        }
+    }
+}
