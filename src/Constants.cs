@@ -4,6 +4,6 @@ namespace OfficeBySquare {
     /// </summary>
     public class Constants {
         // BySquare API url
-        public const string ServerUrl = "https://app.bysquare.com/api/generateQR";
+        public static readonly string ServerUrl = System.Environment.GetEnvironmentVariable("BYSQUARE_SERVER_URL") ?? "https://app.bysquare.com/api/generateQR";
     }
 }
