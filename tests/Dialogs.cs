@@ -16,9 +16,10 @@ namespace OfficeBySquare.Tests
         public const string KeyPath = @"Software\unSigned\OfficeBySquare";
 
         /// <summary>
-        /// Runs act once, on a later tick, on the visible open form with this title.
+        /// Runs act once, on a later tick, on the visible open form with this title. Disposing the
+        /// timer that it returns stops the wait.
         /// </summary>
-        public static void When(string title, Action<Form> act)
+        public static Timer When(string title, Action<Form> act)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -30,6 +31,7 @@ namespace OfficeBySquare.Tests
                 act(form);
             };
             timer.Start();
+            return timer;
         }
 
         public static T Find<T>(Form form, string name) where T : Control

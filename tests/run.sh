@@ -5,6 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 
 dotnet build tests
+dotnet build stubs/host
 (cd stubs/bysquare-server && npm ci --no-audit --no-fund)
 
 export BYSQUARE_USERNAME=test BYSQUARE_PASSWORD=test-password
