@@ -216,10 +216,10 @@ namespace OfficeBySquare
         #region .: Closing :.
         private void PayDataForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Only the OK button's close carries DialogResult.OK; its CloseReason is None on
-            // .NET but UserClosing under Mono, so the reason can't tell it apart. The title-bar
-            // close and other closes skip copying and validation. Cancel is told apart by
-            // FormDialogResult, which only the Cancel button sets.
+            // Only the OK button's close carries DialogResult.OK (its CloseReason is None on .NET
+            // but UserClosing under Mono). The title-bar close and other closes skip copying and
+            // validation. Cancel is told apart by FormDialogResult, which only the Cancel button
+            // sets.
             if (this.DialogResult != DialogResult.OK || FormDialogResult == DialogResult.Cancel)
                 return;
           

@@ -14,7 +14,7 @@ export BYSQUARE_SERVER_URL=http://127.0.0.1:$PORT/api/generateQR
 node stubs/bysquare-server/server.js &
 server=$!
 trap 'kill $server' EXIT
-until (echo > /dev/tcp/127.0.0.1/$PORT) 2>/dev/null; do sleep 0.2; done
+until (echo > /dev/tcp/127.0.0.1/$PORT) 2>/dev/null; do kill -0 $server; sleep 0.2; done
 
 # A dialog left open by a failing test would wait forever: the run is cut off after ten minutes.
 timeout 600 xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
