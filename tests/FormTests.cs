@@ -66,8 +66,8 @@ namespace OfficeBySquare.Tests
         {
             StoreCredentials();
             Color ibanColor = Color.Empty;
-            string ibanError = null, amountBox = null;
-            bool openAfterAmount = false;
+            string ibanError = null;
+            bool amountBoxShown = false, openAfterAmount = false;
             When(PayTitle, form =>
             {
                 Find<TextBox>(form, "textBoxIBAN").Text = "SK3X12000000198742637541";
@@ -81,7 +81,7 @@ namespace OfficeBySquare.Tests
                     Find<TextBox>(stillOpen, "textBoxAmount").Text = "12a";
                     When("OfficeBySquare - Chyba (Čiastka platby)", box =>
                     {
-                        amountBox = box.Text;
+                        amountBoxShown = true;
                         box.Close();
                         When(PayTitle, last =>
                         {
@@ -97,7 +97,7 @@ namespace OfficeBySquare.Tests
 
             Assert.Equal(Color.Red, ibanColor);
             Assert.Equal("Nesprávne zadaná hodnota (formát): IBAN!", ibanError);
-            Assert.NotNull(amountBox);
+            Assert.True(amountBoxShown);
             Assert.True(openAfterAmount);
         }
 

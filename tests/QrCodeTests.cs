@@ -66,7 +66,7 @@ namespace OfficeBySquare.Tests
             port.Stop();
 
             var field = typeof(Constants).GetField("ServerUrl");
-            object serverUrl = field.GetValue(null);
+            string serverUrl = Constants.ServerUrl;
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(url);
