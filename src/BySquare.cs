@@ -78,7 +78,7 @@ namespace OfficeBySquare
         public int ConstSymbol { get; set; }
 
         [RegularExpression(@"^([0-9]?){0,10}$", ErrorMessage = "Nesprávne zadaná hodnota (formát): Špecifický symbol!")]
-        public int SpecSymbol { get; set; }
+        public long SpecSymbol { get; set; }
 
         /// <summary>
         /// Length counts characters before escaping. "&amp;" becomes "&amp;amp;" in the request, so
@@ -325,6 +325,9 @@ namespace OfficeBySquare
         // list of the controls on the form and validation results mapping table
         private List<ValidatorElement> Elements;
 
+        // tooltip of the last hover, disposed by the next one so that only one stays alive
+        private static ToolTip ttMyControl;
+
         public ObjectPropertyValidator(object objectToValidate)
         {
             this.ObjectToValidate = objectToValidate;
@@ -377,7 +380,9 @@ namespace OfficeBySquare
         /// </summary>
         public static void AllControls_MouseHover(object sender, EventArgs e)
         {
-            ToolTip ttMyControl = new ToolTip();
+            if (ttMyControl != null)
+                ttMyControl.Dispose();
+            ttMyControl = new ToolTip();
             ttMyControl.IsBalloon = false;
             ttMyControl.InitialDelay = 0;
             ttMyControl.ShowAlways = true;

@@ -23,9 +23,9 @@ namespace OfficeBySquare
 
         private void CredentialsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Only a user close that is not a cancel is validated. The Cancel click records its
-            // result before FormClosing fires, so cancelling never validates.
-            if (e.CloseReason != CloseReason.UserClosing || FormDialogResult == DialogResult.Cancel)
+            // Only the OK button's close carries DialogResult.OK, so only it is validated and
+            // copied; the Cancel button and the title-bar close skip both.
+            if (this.DialogResult != DialogResult.OK || FormDialogResult == DialogResult.Cancel)
             {
                 return;
             }

@@ -259,9 +259,9 @@ namespace OfficeBySquare
                 // The picker value carries the time of day as well as the date.
                 ByData.Date = dateTimePickerDate.Value;
 
-                // Variable symbol uses long because ten digits exceed int (9999999999 >
-                // 2147483647). -1 marks text that did not parse and 0 marks an empty field, as
-                // with the other two symbols.
+                // Variable and specific symbols use long because ten digits exceed int
+                // (9999999999 > 2147483647). -1 marks text that did not parse and 0 marks an empty
+                // field, as with the constant symbol.
                 if (textBoxVar.Text.Length > 0)
                 {
                     try
@@ -292,7 +292,7 @@ namespace OfficeBySquare
                 {
                     try
                     {
-                        ByData.SpecSymbol = int.Parse(textBoxSpec.Text.Trim().Replace(" ", ""));
+                        ByData.SpecSymbol = long.Parse(textBoxSpec.Text.Trim().Replace(" ", ""));
                     }
                     catch (Exception)
                     {
@@ -345,21 +345,22 @@ namespace OfficeBySquare
             // Citanie registrov
             try
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\unSigned\OfficeBySquare", true);
-
-                defValues.Username = key.GetValue("Username").ToString();
-                if (!String.IsNullOrEmpty(defValues.Username))
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\unSigned\OfficeBySquare", true))
                 {
-                    defValues.Username = DecodeString(defValues.Username);
+                    defValues.Username = key.GetValue("Username").ToString();
+                    if (!String.IsNullOrEmpty(defValues.Username))
+                    {
+                        defValues.Username = DecodeString(defValues.Username);
 
-                    defValues.Password = key.GetValue("Password").ToString();
-                    defValues.Password = UnprotectString(defValues.Password);
-                }
+                        defValues.Password = key.GetValue("Password").ToString();
+                        defValues.Password = UnprotectString(defValues.Password);
+                    }
 
-                defValues.IBAN = key.GetValue("IBAN").ToString();
-                if (!String.IsNullOrEmpty(defValues.IBAN))
-                {
-                    defValues.IBAN = DecodeString(defValues.IBAN);
+                    defValues.IBAN = key.GetValue("IBAN").ToString();
+                    if (!String.IsNullOrEmpty(defValues.IBAN))
+                    {
+                        defValues.IBAN = DecodeString(defValues.IBAN);
+                    }
                 }
               
             }
@@ -394,14 +395,15 @@ namespace OfficeBySquare
                 // Write value
             try
             {
-                RegistryKey reg = Registry.CurrentUser.OpenSubKey("Software", true);
-                reg = reg.CreateSubKey("unSigned");
-                reg = reg.CreateSubKey("OfficeBySquare");
-
-                reg.SetValue("Password", ProtectString(defValues.Password));
-                reg.SetValue("Username", EncodeString(defValues.Username));
-                if (!String.IsNullOrEmpty(defValues.IBAN))
-                    reg.SetValue("IBAN", EncodeString(defValues.IBAN));
+                using (RegistryKey software = Registry.CurrentUser.OpenSubKey("Software", true))
+                using (RegistryKey unSigned = software.CreateSubKey("unSigned"))
+                using (RegistryKey reg = unSigned.CreateSubKey("OfficeBySquare"))
+                {
+                    reg.SetValue("Password", ProtectString(defValues.Password));
+                    reg.SetValue("Username", EncodeString(defValues.Username));
+                    if (!String.IsNullOrEmpty(defValues.IBAN))
+                        reg.SetValue("IBAN", EncodeString(defValues.IBAN));
+                }
             }
             catch (Exception) { /* zapis nepovoleny */ }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -54,6 +55,21 @@ namespace OfficeBySquare.Tests
             {
                 key.SetValue("Username", PayDataForm.EncodeString("user"));
                 key.SetValue("Password", PayDataForm.EncodeString("secret"));
+            }
+        }
+
+        /// <summary>
+        /// Counts the display's top-level windows with xwininfo; every tooltip has one.
+        /// </summary>
+        public static int TopLevelWindows()
+        {
+            Application.DoEvents();
+            var info = new ProcessStartInfo("xwininfo", "-root -children") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process xwininfo = Process.Start(info))
+            {
+                int windows = xwininfo.StandardOutput.ReadToEnd().Split('\n').Count(line => line.TrimStart().StartsWith("0x"));
+                xwininfo.WaitForExit();
+                return windows;
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using OfficeBySquare;
 using Xunit;
@@ -59,6 +60,47 @@ namespace OfficeBySquare.Tests
             Assert.Equal("Bratislava", payment.Address2);
             Assert.Equal("user", payment.DefaultVal.Username);
             Assert.Equal("secret", payment.DefaultVal.Password);
+        }
+
+        [Fact]
+        public void TenDigitSpecificSymbolIsKept()
+        {
+            StoreCredentials();
+            Timer stillOpen = null;
+            When(PayTitle, form =>
+            {
+                Click(form, "buttonOK");
+                stillOpen = When(PayTitle, again => Click(again, "buttonCancel"));
+            });
+
+            DialogResult result = ShowPayDataForm("12,50", "", "", "9999999999", "", "SK3112000000198742637541");
+            stillOpen.Dispose();
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(9999999999, payment.SpecSymbol);
+        }
+
+        [Fact]
+        public void HoveringAgainKeepsOneTooltip()
+        {
+            StoreCredentials();
+            int before = 0, after = 0;
+            When(PayTitle, form =>
+            {
+                TextBox iban = Find<TextBox>(form, "textBoxIBAN");
+                MethodInfo hover = typeof(Control).GetMethod("OnMouseHover", BindingFlags.NonPublic | BindingFlags.Instance);
+                hover.Invoke(iban, new object[] { EventArgs.Empty });
+                before = TopLevelWindows();
+                for (int i = 0; i < 5; i++)
+                    hover.Invoke(iban, new object[] { EventArgs.Empty });
+                after = TopLevelWindows();
+                Click(form, "buttonCancel");
+            });
+
+            ShowPayDataForm(Cells);
+
+            Assert.NotEqual(0, before);
+            Assert.Equal(before, after);
         }
 
         [Fact]
@@ -166,6 +208,27 @@ namespace OfficeBySquare.Tests
             Assert.Equal("secret", payment.DefaultVal.Password);
             Assert.Equal("user", offeredUser);
             Assert.Equal("secret", offeredPassword);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void CancelledOrClosedCredentialsAreNotTaken(bool cancel)
+        {
+            When(CredentialsTitle, form =>
+            {
+                Find<TextBox>(form, "textBoxUsername").Text = "user";
+                Find<TextBox>(form, "textBoxPassword").Text = "secret";
+                if (cancel)
+                    Click(form, "buttonCancel");
+                else
+                    form.Close();
+            });
+            When(PayTitle, pay => Click(pay, "buttonCancel"));
+
+            ShowPayDataForm();
+
+            Assert.Null(payment.DefaultVal.Username);
         }
 
         [Fact]
