@@ -218,8 +218,8 @@ namespace OfficeBySquare
         {
             // Only the OK button's close carries DialogResult.OK (its CloseReason is None on .NET
             // but UserClosing under Mono). The title-bar close and other closes skip copying and
-            // validation. Cancel is told apart by FormDialogResult, which only the Cancel button
-            // sets.
+            // validation, and so does Cancel: its close carries DialogResult.Cancel, while the
+            // FormDialogResult that its Click sets arrives only after FormClosing under Mono.
             if (this.DialogResult != DialogResult.OK || FormDialogResult == DialogResult.Cancel)
                 return;
           
