@@ -47,7 +47,7 @@ namespace OfficeBySquare
             this.labelVar = new System.Windows.Forms.Label();
             this.labelConst = new System.Windows.Forms.Label();
             this.comboBoxCurrency = new System.Windows.Forms.ComboBox();
-            this.labelCurrencz = new System.Windows.Forms.Label();
+            this.labelCurrency = new System.Windows.Forms.Label();
             this.labelAmount = new System.Windows.Forms.Label();
             this.labelSWIFT = new System.Windows.Forms.Label();
             this.labelIBAN = new System.Windows.Forms.Label();
@@ -103,7 +103,7 @@ namespace OfficeBySquare
             this.groupBoxPay.Controls.Add(this.labelVar);
             this.groupBoxPay.Controls.Add(this.labelConst);
             this.groupBoxPay.Controls.Add(this.comboBoxCurrency);
-            this.groupBoxPay.Controls.Add(this.labelCurrencz);
+            this.groupBoxPay.Controls.Add(this.labelCurrency);
             this.groupBoxPay.Controls.Add(this.labelAmount);
             this.groupBoxPay.Controls.Add(this.labelSWIFT);
             this.groupBoxPay.Controls.Add(this.labelIBAN);
@@ -305,16 +305,16 @@ namespace OfficeBySquare
             this.comboBoxCurrency.Size = new System.Drawing.Size(60, 21);
             this.comboBoxCurrency.TabIndex = 7;
             // 
-            // labelCurrencz
+            // labelCurrency
             // 
-            this.labelCurrencz.AutoSize = true;
-            this.labelCurrencz.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelCurrencz.Location = new System.Drawing.Point(447, 34);
-            this.labelCurrencz.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-            this.labelCurrencz.Name = "labelCurrencz";
-            this.labelCurrencz.Size = new System.Drawing.Size(42, 13);
-            this.labelCurrencz.TabIndex = 6;
-            this.labelCurrencz.Text = "Mena:";
+            this.labelCurrency.AutoSize = true;
+            this.labelCurrency.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelCurrency.Location = new System.Drawing.Point(447, 34);
+            this.labelCurrency.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.labelCurrency.Name = "labelCurrency";
+            this.labelCurrency.Size = new System.Drawing.Size(42, 13);
+            this.labelCurrency.TabIndex = 6;
+            this.labelCurrency.Text = "Mena:";
             // 
             // labelAmount
             // 
@@ -418,7 +418,7 @@ namespace OfficeBySquare
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.GroupBox groupBoxPay;
         private System.Windows.Forms.ComboBox comboBoxCurrency;
-        private System.Windows.Forms.Label labelCurrencz;
+        private System.Windows.Forms.Label labelCurrency;
         private System.Windows.Forms.Label labelAmount;
         private System.Windows.Forms.Label labelSWIFT;
         private System.Windows.Forms.Label labelIBAN;
