@@ -177,8 +177,8 @@ namespace OfficeBySquare
             ValidatorElement valElementIBAN = new ValidatorElement("IBAN", textBoxIBAN);
             FormValidator.Add(valElementIBAN);
 
-            ValidatorElement valElemetnSWIFT = new ValidatorElement("SWIFT", textBoxSWIFT);
-            FormValidator.Add(valElemetnSWIFT);
+            ValidatorElement valElementSWIFT = new ValidatorElement("SWIFT", textBoxSWIFT);
+            FormValidator.Add(valElementSWIFT);
 
             ValidatorElement valElementAmount = new ValidatorElement("Amount", textBoxAmount);
             FormValidator.Add(valElementAmount);
@@ -234,14 +234,14 @@ namespace OfficeBySquare
                     // An empty amount leaves ByData.Amount at its previous value.
                     if (textBoxAmount.Text.Length > 0)
                     {
-                        NumberStyles btyleDouble = NumberStyles.Float;
+                        NumberStyles styleDouble = NumberStyles.Float;
                         CultureInfo culture = new CultureInfo("en-US");
 
                         // The comma becomes a dot and spaces are removed, so en-US parsing reads
                         // the dot as the decimal separator. For example, "1 234,50" becomes
                         // "1234.50", which gives 1234.5. Float style allows a sign, an exponent
                         // and surrounding white space, but no group separators.
-                        ByData.Amount = Double.Parse(textBoxAmount.Text.Trim().Replace(",", ".").Replace(" ", ""), btyleDouble, culture);
+                        ByData.Amount = Double.Parse(textBoxAmount.Text.Trim().Replace(",", ".").Replace(" ", ""), styleDouble, culture);
                     }
                 }
                 catch(Exception ex)
