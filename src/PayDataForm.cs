@@ -373,10 +373,10 @@ namespace OfficeBySquare
                 // Shown when no username is stored or when forceDialog is set. defValues is
                 // returned whether or not the dialog is confirmed, and is saved only on OK with
                 // Remember set.
-                CredentialsForm testDialog = new CredentialsForm(defValues);
+                CredentialsForm credentialsDialog = new CredentialsForm(defValues);
 
-                // Show testDialog as a modal dialog and determine if DialogResult = OK.
-                if (testDialog.ShowDialog() == DialogResult.OK)
+                // Show credentialsDialog as a modal dialog and determine if DialogResult = OK.
+                if (credentialsDialog.ShowDialog() == DialogResult.OK)
                 {                
                     if (defValues.Remember)
                         SaveDefaultValues(defValues);
