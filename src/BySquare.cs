@@ -168,7 +168,7 @@ namespace OfficeBySquare
 
                 if (response.StatusCode != System.Net.HttpStatusCode.OK)
                 {
-                    return HandleErrorResponse(xmlRequest); ;
+                    return HandleErrorResponse(xmlRequest);
                 }
             }
 
@@ -203,7 +203,6 @@ namespace OfficeBySquare
                     }
                     else if (resultXml.FirstChild.Name == "ImageSetOfQRCodes")
                     {
-                        resultImage.Base64Data = resultXml.FirstChild.Value;
                         resultImage.Base64Data = resultXml.FirstChild.InnerText;
                     }
                 }
